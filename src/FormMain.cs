@@ -124,6 +124,30 @@ namespace GLZip
             }
         }
 
+        private void buttonUnpackArchive_Click(object sender, EventArgs e)
+        {
+            openFileDialog.Filter = "All files (*.*)|*.*";
+            openFileDialog.Title = "Select archive files";
+            openFileDialog.Multiselect = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                GLArchive glArchive = new GLArchive(this);
+                glArchive.unPack(openFileDialog.FileNames);
+            }
+        }
+
+        private void buttonCheckLevel_Click(object sender, EventArgs e)
+        {
+            openFileDialog.Filter = "All files (*.*)|*.*";
+            openFileDialog.Title = "Select level files";
+            openFileDialog.Multiselect = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                GLLevel glLevel = new GLLevel(this);
+                glLevel.unPack(openFileDialog.FileNames);
+            }
+        }
+
         private void buttonPackZip_Click(object sender, EventArgs e)
         {
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
