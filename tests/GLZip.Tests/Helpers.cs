@@ -76,9 +76,10 @@ namespace GLZip.Tests
 
         /// <summary>
         /// Pumps this thread's messages, so the job's calls into FormMain run, until the job's
-        /// "Result" box is up; returns its message and closes it.
+        /// "Result" box is up; returns its message, closes it and waits for the job's thread to
+        /// end, since the closing box still re-enables and activates the forms of the test.
         /// </summary>
-        public static string Result()
+        public static string Result(object job)
         {
             Form box = null;
             Pump(() => (box = Application.OpenForms.Cast<Form>().ToArray()
@@ -88,6 +89,9 @@ namespace GLZip.Tests
             string message = (string)box.GetType()
                 .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             box.Invoke(new MethodInvoker(box.Close));
+            Thread worker = (Thread)job.GetType()
+                .GetField("unpackThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(job);
+            Assert.True(worker.Join(30000), "timed out");
             return message;
         }
 

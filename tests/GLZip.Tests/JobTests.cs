@@ -42,7 +42,7 @@ namespace GLZip.Tests
                 GLZip glZip = new GLZip(form);
                 Assert.True(glZip.CheckInfo(pack));
                 glZip.unPack(null, string.Empty);
-                Assert.Equal("Sucessful", Result());
+                Assert.Equal("Sucessful", Result(glZip));
                 Assert.False(unpack.Enabled);
                 Assert.Equal(4, progress.Value);
                 Pump(() => unpack.Enabled);
@@ -68,7 +68,7 @@ namespace GLZip.Tests
                 GLZip glZip = new GLZip(form);
                 glZip.CheckInfo(pack);
                 glZip.unPack(null, string.Empty);
-                Assert.Equal("Error", Result());
+                Assert.Equal("Error", Result(glZip));
                 Pump(() => form.Controls["buttonUnpackZip"].Enabled);
             }
             Assert.False(File.Exists(Path.Combine(dir, escaped)) || Directory.Exists(Path.Combine(dir, escaped)));
@@ -94,7 +94,7 @@ namespace GLZip.Tests
                 GLZip glZip = new GLZip(form);
                 Assert.False(glZip.CheckInfo(pack));
                 glZip.unPack(apk, new FormType(pack).Type);
-                Assert.Equal("Sucessful", Result());
+                Assert.Equal("Sucessful", Result(glZip));
                 Pump(() => form.Controls["buttonUnpackZip"].Enabled);
             }
             Assert.Equal("data", File.ReadAllText(Path.Combine(dir, "data_atc", "sdfiles", "data", "readme.txt")));
@@ -154,8 +154,9 @@ namespace GLZip.Tests
             using (FormMain form = new FormMain())
             {
                 form.Show();
-                new GLArchive(form).unPack(new[] { Path.Combine(dir, "first.bin"), Path.Combine(dir, "second.dat") });
-                Assert.Equal("Sucessful", Result());
+                GLArchive archive = new GLArchive(form);
+                archive.unPack(new[] { Path.Combine(dir, "first.bin"), Path.Combine(dir, "second.dat") });
+                Assert.Equal("Sucessful", Result(archive));
             }
             Assert.Equal("one.txt", File.ReadAllText(Path.Combine(dir, "7_first", "one.txt")));
             Assert.Equal("two.txt", File.ReadAllText(Path.Combine(dir, "7_first", "two.txt")));
@@ -170,8 +171,9 @@ namespace GLZip.Tests
             using (FormMain form = new FormMain())
             {
                 form.Show();
-                new GLArchive(form).unPack(new[] { Path.Combine(dir, "first.bin") });
-                Assert.Equal("Error", Result());
+                GLArchive archive = new GLArchive(form);
+                archive.unPack(new[] { Path.Combine(dir, "first.bin") });
+                Assert.Equal("Error", Result(archive));
             }
             Assert.False(File.Exists(Path.Combine(dir, "evil.txt")));
         }
@@ -186,8 +188,9 @@ namespace GLZip.Tests
             using (FormMain form = new FormMain())
             {
                 form.Show();
-                new GLLevel(form).unPack(new[] { level });
-                Assert.Equal(message, Result());
+                GLLevel glLevel = new GLLevel(form);
+                glLevel.unPack(new[] { level });
+                Assert.Equal(message, Result(glLevel));
             }
         }
     }
