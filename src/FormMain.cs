@@ -102,9 +102,11 @@ namespace GLZip
             {
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    FormType formType = new FormType(tempName);
-                    if(formType.ShowDialog() == DialogResult.OK)
-                        glUnpacker.unPack(openFileDialog.FileName, formType.Type);
+                    using (FormType formType = new FormType(tempName))
+                    {
+                        if(formType.ShowDialog() == DialogResult.OK)
+                            glUnpacker.unPack(openFileDialog.FileName, formType.Type);
+                    }
                 }
             }
         }
