@@ -93,7 +93,8 @@ namespace GLZip.Tests
                 form.Show();
                 GLZip glZip = new GLZip(form);
                 Assert.False(glZip.CheckInfo(pack));
-                glZip.unPack(apk, new FormType(pack).Type);
+                using (FormType formType = new FormType(pack))
+                    glZip.unPack(apk, formType.Type);
                 Assert.Equal("Sucessful", Result(glZip));
                 Pump(() => form.Controls["buttonUnpackZip"].Enabled);
             }
@@ -106,7 +107,8 @@ namespace GLZip.Tests
         [InlineData("data.zip", "pvrt")]
         public void TypeIsPreselectedFromThePackName(string packName, string type)
         {
-            Assert.Equal(type, new FormType(packName).Type);
+            using (FormType formType = new FormType(packName))
+                Assert.Equal(type, formType.Type);
         }
 
         [Theory]
