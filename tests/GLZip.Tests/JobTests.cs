@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,7 +37,10 @@ namespace GLZip.Tests
             File.WriteAllBytes(pack, Join(BigEndian((uint)index.Length), index, data, lib));
             using (FormMain form = new FormMain())
             {
-                form.Show();
+                // Only its handle, not shown: under Mono the Result box disables every shown
+                // form, and a ToggleButton call handled while it is up reads the button as
+                // disabled, so the job's first call would be lost when it came late.
+                GC.KeepAlive(form.Handle);
                 Control unpack = form.Controls["buttonUnpackZip"];
                 ProgressBar progress = (ProgressBar)form.Controls["progressBarZip"];
                 GLZip glZip = new GLZip(form);
@@ -64,7 +68,7 @@ namespace GLZip.Tests
             File.WriteAllBytes(pack, Join(BigEndian((uint)index.Length), index, data));
             using (FormMain form = new FormMain())
             {
-                form.Show();
+                GC.KeepAlive(form.Handle);
                 GLZip glZip = new GLZip(form);
                 glZip.CheckInfo(pack);
                 glZip.unPack(null, string.Empty);
@@ -90,7 +94,7 @@ namespace GLZip.Tests
             }
             using (FormMain form = new FormMain())
             {
-                form.Show();
+                GC.KeepAlive(form.Handle);
                 GLZip glZip = new GLZip(form);
                 Assert.False(glZip.CheckInfo(pack));
                 using (FormType formType = new FormType(pack))
