@@ -217,27 +217,27 @@ namespace GLZip
         /// skipped bytes, a u16-prefixed unpacked name, a u32 length and a u16-prefixed packed
         /// name. Disposing the reader also closes the stream passed in.
         /// </summary>
-        private static void parseInfo(System.IO.Stream streamInfo, long lenght, List<GLFile> zipList)
+        private static void parseInfo(Stream streamInfo, long length, List<GLFile> zipList)
         {
             using (BinaryReader br = new BinaryReader(streamInfo))
             {
-                // The loop stops at a record boundary only; a record that crosses lenght is still
+                // The loop stops at a record boundary only; a record that crosses length is still
                 // read whole.
-                while (streamInfo.Position < lenght)
+                while (streamInfo.Position < length)
                 {
                     GLFile file;
-                    ushort dirLength = Extras.ReverseBytes(br.ReadUInt16());
-                    String nameDir = Encoding.UTF8.GetString(br.ReadBytes(dirLength));
+                    ushort nameLength = Extras.ReverseBytes(br.ReadUInt16());
+                    String nameDir = Encoding.UTF8.GetString(br.ReadBytes(nameLength));
                     uint countFiles = Extras.ReverseBytes(br.ReadUInt32());
                     for (uint i = 0; i < countFiles; i++)
                     {
                         file.Dir = nameDir;
                         br.BaseStream.Position += 16;
-                        dirLength = Extras.ReverseBytes(br.ReadUInt16());
-                        file.NameUnPack = Encoding.UTF8.GetString(br.ReadBytes(dirLength));
+                        nameLength = Extras.ReverseBytes(br.ReadUInt16());
+                        file.NameUnPack = Encoding.UTF8.GetString(br.ReadBytes(nameLength));
                         file.Length = Extras.ReverseBytes(br.ReadUInt32());
-                        dirLength = Extras.ReverseBytes(br.ReadUInt16());
-                        file.NamePack = Encoding.UTF8.GetString(br.ReadBytes(dirLength));
+                        nameLength = Extras.ReverseBytes(br.ReadUInt16());
+                        file.NamePack = Encoding.UTF8.GetString(br.ReadBytes(nameLength));
                         zipList.Add(file);
                     }
                 }
