@@ -38,8 +38,8 @@ namespace GLZip
                     {
                         // Header words are stored big-endian, so each read is byte-reversed before
                         // comparing.
-                        uint type = Extras.ReverseBytes(br.ReadUInt32());
-                        if (type != 0x4E560003)
+                        uint magic = Extras.ReverseBytes(br.ReadUInt32());
+                        if (magic != 0x4E560003)
                         {
                             MessageBox.Show("Not a level raw file", "Result");
                             // Returns from run entirely, so one bad file stops the remaining files

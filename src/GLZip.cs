@@ -51,10 +51,10 @@ namespace GLZip
             using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             using (BinaryReader br = new BinaryReader(fs))
             {
-                uint type = Extras.ReverseBytes(br.ReadUInt32());
+                uint magic = Extras.ReverseBytes(br.ReadUInt32());
                 // Compared after byte reversal, so the big-endian value matches the bytes P, K, 3,
                 // 4 in file order.
-                if (type == 0x504B0304) //PK\x03\x04
+                if (magic == 0x504B0304) //PK\x03\x04
                     return false;
             }
             return true;
