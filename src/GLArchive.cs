@@ -74,7 +74,7 @@ namespace GLZip
                             while ((data = br.ReadByte()) != 0)
                                 name += (char)data;
                             fs.Position = fileInfo[0];
-                            string outPath = outputDir + name.ToString();
+                            string outPath = outputDir + name;
                             checkInside(outputDir, outPath);
                             using (FileStream fsOut = new FileStream(outPath, FileMode.Create))
                             using (BinaryWriter bw = new BinaryWriter(fsOut))
