@@ -93,7 +93,7 @@ namespace GLZip
         /// Asks for the apk and texture type only when the pack has no embedded index; cancelling
         /// either dialog abandons the unpack.
         /// </summary>
-        private void openDialogApk(string tempName, GLZip glUnpacker)
+        private void openDialogApk(string packName, GLZip glUnpacker)
         {
             openFileDialog.Filter = "Android package (*.apk)|*.apk";
             openFileDialog.Title = "Select game apk";
@@ -102,7 +102,7 @@ namespace GLZip
             {
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    using (FormType formType = new FormType(tempName))
+                    using (FormType formType = new FormType(packName))
                     {
                         if(formType.ShowDialog() == DialogResult.OK)
                             glUnpacker.unPack(openFileDialog.FileName, formType.Type);
